@@ -157,9 +157,13 @@ namespace welsaVik
             {
                 process.PriorityClass = priority;
             }
-            catch (Exception)
+            catch (InvalidOperationException)
             {
                 // ffmpeg has ended already; WatchProcess reports how.
+            }
+            catch (Win32Exception)
+            {
+                // The same, or the priority is not allowed: ffmpeg runs at the inherited one.
             }
             return process;
         }
