@@ -60,7 +60,7 @@ namespace welsaVik.Tests
         public void Json_NotStrictLeavesTheRestUnread()
         {
             JsonObject jo = new JsonParser(new StringReader("{\"a\":1} x"), false).ParseObject();
-            Assert.Equal("1", jo["a"].ToString());
+            Assert.Equal(1.0, ((JsonNumber)jo["a"]).Value);
         }
 
         [Fact]

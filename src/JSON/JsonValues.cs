@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using System.Globalization;
 
 namespace welsaVik.JSON
 {
@@ -53,11 +52,6 @@ namespace welsaVik.JSON
         {
             Value = value;
         }
-
-        public override string ToString()
-        {
-            return Value.ToString(CultureInfo.InvariantCulture);
-        }
     }
 
     public class JsonBoolean : JsonValue
@@ -68,18 +62,9 @@ namespace welsaVik.JSON
         {
             Value = value;
         }
-
-        public override string ToString()
-        {
-            return Value ? "true" : "false";
-        }
     }
 
     public class JsonNull : JsonValue
     {
-        public override string ToString()
-        {
-            return "null";
-        }
     }
 }
