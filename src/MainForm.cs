@@ -95,7 +95,7 @@ namespace welsaVik
         public bool SupportFormat(string FileName)
         {
             bool bRet = false;
-            string strExt = Path.GetExtension(FileName);
+            string strExt = Path.GetExtension(FileName).ToLowerInvariant();
             if (strExt.Contains(".3gp"))
             {
                 bRet = true;
@@ -195,7 +195,8 @@ namespace welsaVik
             {
                 // The list is owner-drawn, so the selection highlight has to be painted here
                 // before the text.
-                e.Graphics.FillRectangle(new SolidBrush(Color.FromArgb(51, 153, 255)), e.Bounds);
+                using (SolidBrush brush = new SolidBrush(Color.FromArgb(51, 153, 255)))
+                    e.Graphics.FillRectangle(brush, e.Bounds);
             }
             
             // Subitem 4 is the progress column. It is found by position, so the column order in
@@ -209,22 +210,26 @@ namespace welsaVik
                 // type throws.
                 Rect.Width = e.Bounds.Width * ((int)e.SubItem.Tag) / 100;
 
-                e.Graphics.DrawImage(global::welsaVik.Properties.Resources.Progress, Rect);
+                // Each read of the resource gives a new bitmap, so it is disposed after drawing.
+                using (Bitmap progress = global::welsaVik.Properties.Resources.Progress)
+                    e.Graphics.DrawImage(progress, Rect);
 
                 StringFormat strformat = new StringFormat();
                 strformat.Alignment = StringAlignment.Center;
                 strformat.LineAlignment = StringAlignment.Center; //Vertically
 
                 e.Graphics.DrawString(e.SubItem.Text + "%", e.SubItem.Font,
-                    new SolidBrush(Color.Black),
+                    Brushes.Black,
                     e.Bounds, strformat);
+                strformat.Dispose();
 
-                e.Graphics.DrawRectangle(new Pen(Color.FromArgb(127,161,207)), e.Bounds);
+                using (Pen pen = new Pen(Color.FromArgb(127,161,207)))
+                    e.Graphics.DrawRectangle(pen, e.Bounds);
             }
             else
             {
                 e.Graphics.DrawString(e.SubItem.Text, e.SubItem.Font,
-                    new SolidBrush(Color.Black),
+                    Brushes.Black,
                     e.Bounds);
             }
         }

@@ -34,6 +34,7 @@ namespace welsaVik.Tests
                 Assert.True(Directory.Exists(FormDriver.OutputFolder));
                 foreach (string ext in new[] { ".3gp", ".avi", ".flv", ".mov", ".mp4", ".mpeg", ".mpg", ".wmv" })
                     Assert.True(form.SupportFormat("clip" + ext));
+                Assert.True(form.SupportFormat("CLIP.AVI"));
 
                 AddFiles(form, TempFile("clip.avi", 3000), TempFile("notes.txt", 10), TempFile("noext", 10));
 
