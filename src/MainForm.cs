@@ -179,11 +179,11 @@ namespace welsaVik
                 // Start Convert is offered only when at least one row is selected.
                 if (VideoFileListView.SelectedItems.Count == 0)
                 {
-                    contextMenuxFast.Items[4].Enabled = false;
+                    startConvertToolStripMenuItem.Enabled = false;
                 }
                 else
                 {
-                    contextMenuxFast.Items[4].Enabled = true;
+                    startConvertToolStripMenuItem.Enabled = true;
                 }
                 contextMenuxFast.Show(VideoFileListView, e.Location);
             }
@@ -430,15 +430,13 @@ namespace welsaVik
             ButtonWmv.Enabled = false;
 
 
-            // Menu items are addressed by their designer order: 0 Add, 1 Del, 2 Select All, 3
-            // Select None, 4 Start Convert, 5 Cancel Convert. Reordering the menu breaks these
-            // indexes. Only Cancel stays usable during a batch.
-            contextMenuxFast.Items[0].Enabled = false;
-            contextMenuxFast.Items[1].Enabled = false;
-            contextMenuxFast.Items[2].Enabled = false;
-            contextMenuxFast.Items[3].Enabled = false;
-            contextMenuxFast.Items[4].Enabled = false;
-            contextMenuxFast.Items[5].Enabled = true;
+            // Only Cancel stays usable during a batch.
+            MenuItemAdd.Enabled = false;
+            MenuItemDel.Enabled = false;
+            selectAllToolStripMenuItem.Enabled = false;
+            selectNoneToolStripMenuItem.Enabled = false;
+            startConvertToolStripMenuItem.Enabled = false;
+            cancelConvertToolStripMenuItem.Enabled = true;
         }
         public void EnableAll()
         {
@@ -455,13 +453,13 @@ namespace welsaVik
             ButtonMPEG.Enabled = true;
             ButtonWmv.Enabled = true;
 
-            contextMenuxFast.Items[0].Enabled = true;
-            contextMenuxFast.Items[1].Enabled = true;
-            contextMenuxFast.Items[2].Enabled = true;
-            contextMenuxFast.Items[3].Enabled = true;
-            contextMenuxFast.Items[4].Enabled = true;
+            MenuItemAdd.Enabled = true;
+            MenuItemDel.Enabled = true;
+            selectAllToolStripMenuItem.Enabled = true;
+            selectNoneToolStripMenuItem.Enabled = true;
+            startConvertToolStripMenuItem.Enabled = true;
             // Cancel is offered only while a batch runs.
-            contextMenuxFast.Items[5].Enabled = false;
+            cancelConvertToolStripMenuItem.Enabled = false;
         }
 
         /// <summary>
@@ -860,7 +858,7 @@ namespace welsaVik
                     bHaveSelected = true;
                 }
                     ButtonStartConvert.Enabled = bHaveSelected;
-                    contextMenuxFast.Items[4].Enabled = bHaveSelected;
+                    startConvertToolStripMenuItem.Enabled = bHaveSelected;
             }
         }
 
