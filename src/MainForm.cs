@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using System.IO;
 using System.Threading;
 using System.Runtime.InteropServices;
-using System.Security.Cryptography;
 using welsaVik.JSON;
 using welsaVik.Net;
 
@@ -146,7 +145,7 @@ namespace welsaVik
             FileInfo fi = new FileInfo(FileName);
             // Integer division truncates: 1,536,000 bytes shows "1500KB", and a file under 1024
             // bytes shows "0KB". FileInfo.Length throws if the file no longer exists.
-            item.SubItems.Add(((long)(fi.Length / 1024)).ToString() + "KB");
+            item.SubItems.Add((fi.Length / 1024).ToString() + "KB");
 
             //Add sub item
             item.SubItems.Add("Wait...");
@@ -407,7 +406,7 @@ namespace welsaVik
                 // list is cleared when a batch ends. A new batch therefore begins at index 0 of a
                 // list holding only the items just added.
                 nCurrent = 0;
-                Current = (ListViewItem)m_List[nCurrent];
+                Current = m_List[nCurrent];
 
                 DisableAll();
                 StartConvertVideoFile();
@@ -479,16 +478,11 @@ namespace welsaVik
         /// </summary>
         private string SetSize(string size)
         {
-            string strSize = ""; //size
-
             string [] strSplit = size.Split('x');
             int nWidth = int.Parse( strSplit[0] );
             int nHeight = int.Parse(strSplit[1]);
 
-            strSize = "";
-            strSize = size;
-            
-            return strSize;
+            return size;
         }
         public void StartConvertVideoFile()
         {
@@ -714,7 +708,7 @@ namespace welsaVik
             if (m_List != null && m_List.Count > 0)
             {
                 nCurrent = 0;
-                Current = (ListViewItem)m_List[nCurrent];
+                Current = m_List[nCurrent];
 
                 DisableAll();
                 StartConvertVideoFile();
@@ -735,7 +729,7 @@ namespace welsaVik
 	        nCurrent++;
 	        if (nCurrent < m_List.Count)
 	        {
-                Current = (ListViewItem)m_List[nCurrent];
+                Current = m_List[nCurrent];
                 
                 StartConvertVideoFile();
 	        }
@@ -762,7 +756,7 @@ namespace welsaVik
 	        nCurrent++;
 	        if (nCurrent < m_List.Count)
 	        {
-                Current = (ListViewItem)m_List[nCurrent];
+                Current = m_List[nCurrent];
 	
 		        StartConvertVideoFile();
 	        }
@@ -839,7 +833,7 @@ namespace welsaVik
             if (m_List != null && m_List.Count > 0)
             {
                 nCurrent = 0;
-                Current = (ListViewItem)m_List[nCurrent];
+                Current = m_List[nCurrent];
 
                 DisableAll();
                 StartConvertVideoFile();
