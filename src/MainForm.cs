@@ -46,6 +46,11 @@ namespace welsaVik
         /// </summary>
         public static ListViewItem Current = null;
 
+        /// <summary>
+        /// The progress bar image, read once: each read of the resource decodes a new bitmap.
+        /// </summary>
+        private static readonly Bitmap ProgressImage = global::welsaVik.Properties.Resources.Progress;
+
         public static string m_strVersion = "1.0.1";
 
         public static AppUserAgent userAgent = null;
@@ -209,9 +214,7 @@ namespace welsaVik
                 // type throws.
                 Rect.Width = e.Bounds.Width * ((int)e.SubItem.Tag) / 100;
 
-                // Each read of the resource gives a new bitmap, so it is disposed after drawing.
-                using (Bitmap progress = global::welsaVik.Properties.Resources.Progress)
-                    e.Graphics.DrawImage(progress, Rect);
+                e.Graphics.DrawImage(ProgressImage, Rect);
 
                 StringFormat strformat = new StringFormat();
                 strformat.Alignment = StringAlignment.Center;
